@@ -1,0 +1,8 @@
+namespace Valrivik.Commands
+{
+    public interface ICommandFactory
+    {
+        ICommand Create(string commandName);
+        ICommandFactory Register(string name, ICommand factory);
+    }
+}

@@ -1,0 +1,8 @@
+namespace Valrivik.Configuration
+{
+    public interface IFormat
+    {
+        string CreateDefaultValue();
+        string CreateFormattedValue(string actualValue);
+    }
+}

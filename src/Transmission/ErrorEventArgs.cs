@@ -1,0 +1,9 @@
+using System;
+
+namespace Valrivik.Transmission
+{
+    public class ErrorEventArgs : EventArgs
+    {
+        public Exception Exception { get; set; }
+    }
+}

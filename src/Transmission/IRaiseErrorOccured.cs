@@ -1,0 +1,7 @@
+namespace Valrivik.Transmission
+{
+    public interface IRaiseErrorOccured
+    {
+        void RaiseErrorOccured(ErrorEventArgs e);
+    }
+}
