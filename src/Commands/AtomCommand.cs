@@ -11,7 +11,7 @@ namespace Valrivik.Commands
         {
             // The command name goes into the pattern as regex text. A response must start with the
             // name and contain "end" after the value.
-            var regexText = @"^"+commandName + @",?(.+),?end\.?";
+            var regexText = @"^"+commandName + @",?(.+?),?end\.?";
             _readRegex = new Regex(regexText);
             _propertyName = propertyName;
         }

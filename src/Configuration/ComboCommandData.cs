@@ -3,6 +3,7 @@ using System.Configuration;
 using System.Linq;
 using System.Windows;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
+using Valrivik.Commands;
 
 namespace Valrivik.Configuration
 {
@@ -33,6 +34,11 @@ namespace Valrivik.Configuration
         {
             // Prefix "P" and Name "X" give "PX".
             get { return Prefix + Name; }
+        }
+
+        public override string BuildWrite(params string[] values)
+        {
+            return new Command(CommandName).BuildWrite(CreateFormattedValues(values).ToArray());
         }
 
         /// <summary>
