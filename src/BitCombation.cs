@@ -79,8 +79,9 @@ namespace Valrivik
             {
                 sour &= (~pow);
             }
-            // Always written as two upper-case hex digits, whatever Base is set to.
-            var text = sour.ToString("X2");
+            // Written in Base, upper-case and at least two digits, so SourceChangedCallback reads
+            // it back in the same Base.
+            var text = Convert.ToString(sour, GetBase(d)).ToUpper().PadLeft(2, '0');
 
             // This runs SourceChangedCallback, which sets Value to the value just applied. WPF
             // raises no change for an equal value, so the two callbacks stop there.

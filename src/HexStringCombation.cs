@@ -78,6 +78,11 @@ namespace Valrivik
             var val = (string)e.NewValue;
             var index = GetIndex(d);
             var len = GetLength(d);
+            if(val == null)
+            {
+                // Set by SourceChangedCallback when Source holds no slice; nothing to write back.
+                return;
+            }
             if(string.IsNullOrEmpty(source))
             {
                 // Index 2, Length 2 and value "AB" give "00" + "AB" + "0000" = "00AB0000".
@@ -86,8 +91,10 @@ namespace Valrivik
             }
             else
             {
-                // Replaces exactly Length characters. A value of another length makes Source grow
-                // or shrink and shifts every later slice.
+                // Replaces exactly Length characters, after zeros fill out a Source shorter than
+                // Index plus Length. A value of another length makes Source grow or shrink and
+                // shifts every later slice.
+                source = source.PadRight(index + len, '0');
                 var text = source.Substring(0, index) + val + source.Substring(index+len);
                 SetSource(d, text);
             }
@@ -102,8 +109,8 @@ namespace Valrivik
             var source = (string)e.NewValue;
             var flag = GetIndex(d);
             var len = GetLength(d);
-            // A null Source, or one shorter than Index plus Length, throws here.
-            var val = source.Substring(flag, len);
+            // A null Source, or one shorter than Index plus Length, leaves Value empty.
+            var val = source != null && source.Length >= flag + len ? source.Substring(flag, len) : null;
             SetValue(d, val);
         }
     }

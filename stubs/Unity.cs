@@ -62,6 +62,7 @@ namespace Microsoft.Practices.Unity.InterceptionExtension
     public interface IMethodInvocation
     {
         object Target { get; }
+        IMethodReturn CreateMethodReturn(object returnValue, params object[] outputs);
     }
 
     public interface IMethodReturn

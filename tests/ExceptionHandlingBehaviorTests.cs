@@ -10,6 +10,11 @@ namespace Valrivik.Tests
         private class Invocation : IMethodInvocation
         {
             public object Target { get; set; }
+
+            public IMethodReturn CreateMethodReturn(object returnValue, params object[] outputs)
+            {
+                return new Return();
+            }
         }
 
         private class Return : IMethodReturn
@@ -50,7 +55,7 @@ namespace Valrivik.Tests
 
             var result = _behavior.Invoke(new Invocation { Target = target }, () => (input, next) => { throw _error; });
 
-            Assert.Null(result);
+            Assert.Null(result.Exception);
             Assert.Same(_error, target.Error);
         }
 
@@ -59,7 +64,7 @@ namespace Valrivik.Tests
         {
             var result = _behavior.Invoke(new Invocation { Target = new object() }, () => (input, next) => { throw _error; });
 
-            Assert.Null(result);
+            Assert.Null(result.Exception);
         }
     }
 }

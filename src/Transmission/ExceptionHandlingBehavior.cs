@@ -42,10 +42,11 @@ namespace Valrivik.Transmission
             {
                 Microsoft.Practices.EnterpriseLibrary.Logging.Logger.Write(innerException);
                 TryRaiseErrorOccured(input, innerException);
+                // The pipeline threw instead of reporting the error in its return: return normally
+                // all the same, as above.
+                methodReturn = input.CreateMethodReturn(null);
             }
 
-            // When the pipeline threw instead of reporting the error in its return, this is still
-            // null.
             return methodReturn;
         }
 
