@@ -26,8 +26,7 @@ namespace Valrivik.Commands
         /// </summary>
         public override string Extract(string text)
         {
-            var result = _readRegex.Match(text).Groups[1].Value;
-            return result;
+            return _readRegex.Match(text).Groups[1].Value;
         }
     }
 }

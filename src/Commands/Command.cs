@@ -36,8 +36,7 @@ namespace Valrivik.Commands
         /// </summary>
         public virtual string BuildRead()
         {
-            var r = string.Join(Sepatator,  new[] { Read, _commandName, End }) + Dot;
-            return r;
+            return string.Join(Sepatator,  new[] { Read, _commandName, End }) + Dot;
         }
 
         /// <summary>
@@ -47,29 +46,25 @@ namespace Valrivik.Commands
         public virtual string BuildWrite(params string[] values)
         {
             var valueString = string.Join(Sepatator, values);
-            var result = string.Join(Sepatator, new[] { Write, _commandName, valueString, End }) + Dot;
-            return result;
+            return string.Join(Sepatator, new[] { Write, _commandName, valueString, End }) + Dot;
         }
 
         public virtual bool IsReadResponse(string text)
         {
-            var r = text.StartsWith(_commandName) && text.EndsWith("end.");
-            return r;
+            return text.StartsWith(_commandName) && text.EndsWith("end.");
         }
 
         public virtual bool IsWriteResponse(string text)
         {
             // True when any one of these words appears anywhere in the text, ignoring case. An
             // echo that merely contains the command name also counts.
-            var r = new[] { Write, "is", "successful", "e6000", _commandName}.Any(i=>text.IndexOf(i, System.StringComparison.InvariantCultureIgnoreCase)!=-1);
-            return r;
+            return new[] { Write, "is", "successful", "e6000", _commandName}.Any(i=>text.IndexOf(i, System.StringComparison.InvariantCultureIgnoreCase)!=-1);
         }
 
         public virtual string Extract(string text)
         {
             // Returns the second comma field. Text without a comma makes the index throw.
-            var r = text.Split(new[] {Sepatator}, System.StringSplitOptions.None)[1];
-            return r;
+            return text.Split(new[] {Sepatator}, System.StringSplitOptions.None)[1];
         }
 
         /// <summary>

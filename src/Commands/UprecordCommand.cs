@@ -24,8 +24,7 @@ namespace Valrivik.Commands
         /// </summary>
         public override bool IsReadResponse(string text)
         {
-            var result = Message.IsHeader(text) || Message.IsRecored(text);
-            return result;
+            return Message.IsHeader(text) || Message.IsRecored(text);
         }
 
         public override string Extract(string text)

@@ -46,8 +46,7 @@ namespace Valrivik.Configuration
 
         public ComboCommandData GetComboCommandData(string commandName)
         {
-            var result = ComboCommands.FirstOrDefault(d => d.CommandName == commandName);
-            return result;
+            return ComboCommands.FirstOrDefault(d => d.CommandName == commandName);
         }
 
         /// <summary>
