@@ -67,21 +67,21 @@ namespace Valrivik
         static void ValueChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var source = GetSource(d);
-            int sour = Convert.ToByte(source, GetBase(d));
+            int sourceByte = Convert.ToByte(source, GetBase(d));
             var index = GetIndex(d);
             var pow = powers[index];
             var val = (bool)e.NewValue;
             if(val)
             {
-                sour |= pow;
+                sourceByte |= pow;
             }
             else
             {
-                sour &= (~pow);
+                sourceByte &= (~pow);
             }
             // Written in Base, upper-case and at least two digits, so SourceChangedCallback reads
             // it back in the same Base.
-            var text = Convert.ToString(sour, GetBase(d)).ToUpper().PadLeft(2, '0');
+            var text = Convert.ToString(sourceByte, GetBase(d)).ToUpper().PadLeft(2, '0');
 
             // This runs SourceChangedCallback, which sets Value to the value just applied. WPF
             // raises no change for an equal value, so the two callbacks stop there.
@@ -110,10 +110,10 @@ namespace Valrivik
         static void SourceChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var source = (string)e.NewValue;
-            var sour = Convert.ToByte(source, GetBase(d));
+            var sourceByte = Convert.ToByte(source, GetBase(d));
             var index = GetIndex(d);
             var pow = powers[index];
-            var val = (sour&pow)!=0;
+            var val = (sourceByte&pow)!=0;
             SetValue(d, val);
         }
     }

@@ -107,10 +107,10 @@ namespace Valrivik
         static void SourceChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var source = (string)e.NewValue;
-            var flag = GetIndex(d);
+            var index = GetIndex(d);
             var len = GetLength(d);
             // A null Source, or one shorter than Index plus Length, leaves Value empty.
-            var val = source != null && source.Length >= flag + len ? source.Substring(flag, len) : null;
+            var val = source != null && source.Length >= index + len ? source.Substring(index, len) : null;
             SetValue(d, val);
         }
     }

@@ -7,10 +7,10 @@ namespace Valrivik.Commands
     /// </summary>
     internal sealed class ComboCommand : Command
     {
-        private CommandSettings _cs;
-        public ComboCommand(string commandName, CommandSettings cs) : base(commandName)
+        private CommandSettings _settings;
+        public ComboCommand(string commandName, CommandSettings settings) : base(commandName)
         {
-            _cs = cs;
+            _settings = settings;
         }
 
     }

@@ -3,6 +3,6 @@ namespace Valrivik.Commands
     public interface ICommandFactory
     {
         ICommand Create(string commandName);
-        ICommandFactory Register(string name, ICommand factory);
+        ICommandFactory Register(string name, ICommand command);
     }
 }

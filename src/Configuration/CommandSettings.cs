@@ -22,7 +22,7 @@ namespace Valrivik.Configuration
         /// Instances added through Register. Create returns these before looking at the
         /// configuration.
         /// </summary>
-        private readonly Dictionary<string, ICommand> registereds = new Dictionary<string, ICommand>(); 
+        private readonly Dictionary<string, ICommand> _registeredCommands = new Dictionary<string, ICommand>(); 
         [ConfigurationProperty(CommandsPropertyName)]
         public NamedElementCollection<ComboCommandData> ComboCommands
         {
@@ -60,9 +60,9 @@ namespace Valrivik.Configuration
             {
                 return combo;
             }
-            var atoms = from co in ComboCommands.SelectMany(co => co.Commands, (co, atom) => new {co, atom})
-                        where co.co.Prefix + co.atom.Name == commandName
-                        select co.atom;
+            var atoms = from pair in ComboCommands.SelectMany(co => co.Commands, (co, atom) => new {co, atom})
+                        where pair.co.Prefix + pair.atom.Name == commandName
+                        select pair.atom;
             return atoms.FirstOrDefault();
         }
 
@@ -73,7 +73,7 @@ namespace Valrivik.Configuration
         /// </summary>
         public ICommand Create(string commandName)
         {
-            if (registereds.ContainsKey(commandName)) return registereds[commandName];
+            if (_registeredCommands.ContainsKey(commandName)) return _registeredCommands[commandName];
 
             var combo = GetComboCommandData(commandName);
             if (combo != null) return new ComboCommand(commandName, this);
@@ -92,11 +92,11 @@ namespace Valrivik.Configuration
                 || ComboCommands.Any(i=>i.Commands.Any(atom=> i.Prefix + atom.Name == commandName));
         }
 
-        public ICommandFactory Register(string name, ICommand factory)
+        public ICommandFactory Register(string name, ICommand command)
         {
             // Registering the same name again replaces the earlier instance. Returns this so calls
             // can be chained.
-            registereds[name] = factory;
+            _registeredCommands[name] = command;
             return this;
         }
     }
